@@ -78,11 +78,16 @@ public class Linea : MonoBehaviour {
 				int NumArcoLocal = this.gameObject.GetComponent<Linea>().NumArco;
 				int NodoFinal = this.gameObject.GetComponent<Linea>().NodoFinalNum;
 				int NodoInicio = this.gameObject.GetComponent<Linea>().NodoInicioNum;
-				// The arc is moved to the origin and taken out of the scroll list and out of lines
-				// before IniciarBusquedaNodo2CambiarArco receives it for redirection.
+				// The arc is moved to the origin and taken out of the scroll list and out of its
+				// mode's list, which gets it back when the new end is chosen, before
+				// IniciarBusquedaNodo2CambiarArco receives it for redirection.
 				this.gameObject.transform.position = Vector3.zero;
 				MainInLinea.GetComponent<Main>().EliminarArcoScrollList(this.NumArco);
-				MainInLinea.GetComponent<Main> ().camera1.GetComponent <buttom>().lines.Remove(this.gameObject);
+				buttom botones = MainInLinea.GetComponent<Main> ().camera1.GetComponent <buttom>();
+				botones.lines.Remove(this.gameObject);
+				botones.ListaLineasTRANSPORTE.Remove(this.gameObject);
+				botones.ListaLineasAgenteVIAJERO.Remove(this.gameObject);
+				botones.ListaLineasRETOS.Remove(this.gameObject);
 				MainInLinea.GetComponent<Main> ().camera1.GetComponent <buttom>().IniciarBusquedaNodo2CambiarArco(this.gameObject);
 				NumArcoLocal = this.gameObject.GetComponent<Linea>().NumArco;
 				NodoFinal = this.gameObject.GetComponent<Linea>().NodoFinalNum;
