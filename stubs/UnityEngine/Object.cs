@@ -152,6 +152,7 @@ namespace UnityEngine
         {
             objetos.Remove(go);
             go.destruido = true;
+            go.componentes.ForEach(c => c.destruido = true);
             foreach (Transform hijo in go.transform)
             {
                 Quitar(hijo.gameObject);
