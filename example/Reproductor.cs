@@ -48,8 +48,7 @@ public class Reproductor
                 }
                 break;
             case "move":
-                string[] xy = comando.Trim().Split(' ');
-                Input.mousePosition = new Vector3(float.Parse(xy[1]), float.Parse(xy[2]), 0);
+                Input.mousePosition = new Vector3(float.Parse(partes[1]), float.Parse(partes[2]), 0);
                 Event.current.mousePosition = Input.mousePosition;
                 break;
             case "right":
