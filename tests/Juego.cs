@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +43,10 @@ public abstract class Juego : IDisposable
         }
         return salida.ToString();
     }
+
+    /// <summary>What each show printed, in order.</summary>
+    protected static string[] Pantallas(string salida) =>
+        Regex.Split(salida, "(?=Main en \\(0, 0, 0\\))").Where(p => p.StartsWith("Main")).ToArray();
 
     /// <summary>What the last show printed.</summary>
     protected static string Pantalla(string salida) => salida.Substring(salida.LastIndexOf("Main en (0, 0, 0)", StringComparison.Ordinal));

@@ -13,7 +13,7 @@ public class PruebasAgenteViajero : Juego
             "type ArcoPanel1/InputCosto 1", "type ArcoPanel2/InputCosto 7", "type ArcoPanel3/InputCosto 2",
             "type ArcoPanel4/InputCosto 5", "type ArcoPanel5/InputCosto 8", "type ArcoPanel6/InputCosto 3",
             "click BotonCalcular", "click butCalFlujos", "click butCalAgente", "show", Nodo(20, 5), "show", "click BotonCalcular", "show");
-        string[] pantallas = Regex.Split(salida, "(?=Main en \\(0, 0, 0\\))").Where(p => p.StartsWith("Main")).ToArray();
+        string[] pantallas = Pantallas(salida);
 
         Assert.Contains("ArcoPanel6\n        TextNumArco \"6\"\n        TextNodo1 \"2\"\n        TextNodo2 \"3\"\n        InputCosto [0]", pantallas[0]);
         Assert.Equal(6, Lineas(pantallas[0]));

@@ -21,7 +21,7 @@ public class PruebasFlujos : Juego
     static string Paso(string comandos, string texto)
     {
         var lineas = new[] { comandos, "click BotonCalcular" }.Concat(Enumerable.Repeat("click NextStepBtn\nshow", 8)).ToArray();
-        return Regex.Split(Correr(lineas), "(?=Main en \\(0, 0, 0\\))").First(p => p.Contains("PasosInfoText \"" + texto + "\""));
+        return Pantallas(Correr(lineas)).First(p => p.Contains("PasosInfoText \"" + texto + "\""));
     }
 
     [Fact]
@@ -41,7 +41,7 @@ public class PruebasFlujos : Juego
     {
         var lineas = new[] { Triangulo, "click BotonCalcular" }.Concat(Enumerable.Repeat("click NextStepBtn\nshow", 7))
             .Concat(new[] { "click PrevStepBtn", "show", "click PrevStepBtn\nclick PrevStepBtn\nclick PrevStepBtn\nclick PrevStepBtn\nclick PrevStepBtn", "show" });
-        string[] pantallas = Regex.Split(Correr(lineas.ToArray()), "(?=Main en \\(0, 0, 0\\))").Where(p => p.StartsWith("Main")).ToArray();
+        string[] pantallas = Pantallas(Correr(lineas.ToArray()));
         string[] textos = pantallas.Select(p => Regex.Match(p, "PasosInfoText \"(.*)\"").Groups[1].Value).ToArray();
 
         Assert.Equal(new[] { "Inicio", "Final Algoritmo Conservativo", "Final Flujo Factible", "Flujo Maximo Costo Minimo, Paso Num: 0",

@@ -10,7 +10,7 @@ public class PruebasMenus : Juego
     public void CadaModoMuestraSusPanelesYSuRed()
     {
         string salida = Correr(Nodo(3, 3), "click butTeoria", "show", "click butEjercicios", "show", "click butCalculadora", "show");
-        string[] pantallas = Regex.Split(salida, "(?=Main en \\(0, 0, 0\\))").Where(p => p.StartsWith("Main")).ToArray();
+        string[] pantallas = Pantallas(salida);
 
         Assert.Contains("\n  PanelTeorico\n", pantallas[0]);
         Assert.Contains("butTeoria " + Presionado, pantallas[0]);
@@ -36,7 +36,7 @@ public class PruebasMenus : Juego
         string salida = Correr(Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 5, 5),
             "click butCalTransporte", Nodo(0, 5), Nodo(5, 0), Arco(0, 5, 5, 0), "show",
             "click butCalAgente", "show", "click butCalFlujos", "show", "click butCalTransporte", "show");
-        string[] pantallas = Regex.Split(salida, "(?=Main en \\(0, 0, 0\\))").Where(p => p.StartsWith("Main")).ToArray();
+        string[] pantallas = Pantallas(salida);
         string transporte = "Nodo(Clone) en (0, 5, -3)", flujos = "Nodo(Clone) en (10, 0, -3)";
 
         Assert.Contains(transporte, pantallas[0]);

@@ -9,8 +9,6 @@ public class PruebasRetos : Juego
     static readonly string Solucion = string.Join("\n", "type ArcoPanel1/InputFlujo 10", "type ArcoPanel2/InputFlujo 10",
         "type ArcoPanel3/InputFlujo 5", "type ArcoPanel4/InputFlujo 15");
 
-    static string[] Pantallas(string salida) => Regex.Split(salida, "(?=Main en \\(0, 0, 0\\))").Where(p => p.StartsWith("Main")).ToArray();
-
     [Fact]
     public void EmpezarMuestraElProblemaDelNivelYLaInsigniaDelCurioso()
     {
