@@ -89,7 +89,6 @@ public class Reproductor
         {
             foreach (MonoBehaviour script in scripts.Where(Activo))
             {
-                Iniciar(script);
                 Llamar(script, mensaje);
             }
         }
