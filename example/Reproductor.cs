@@ -37,14 +37,15 @@ public class Reproductor
         switch (partes[0])
         {
             case "click":
-                Buscar<Button>(partes[1])?.onClick.Invoke();
+                Button boton = Buscar<Button>(partes[1]);
+                Proteger(() => boton?.onClick.Invoke());
                 break;
             case "type":
                 InputField campo = Buscar<InputField>(partes[1]);
                 if (campo != null)
                 {
                     campo.text = partes.Length > 2 ? partes[2] : "";
-                    campo.onEndEdit.Invoke(campo.text);
+                    Proteger(() => campo.onEndEdit.Invoke(campo.text));
                 }
                 break;
             case "move":
@@ -112,10 +113,33 @@ public class Reproductor
         }
     }
 
+    /// <summary>Calls the message, private too; what it throws is printed and the frame goes on.</summary>
     static void Llamar(MonoBehaviour script, string mensaje, params object[] argumentos)
     {
         MethodInfo metodo = script.GetType().GetMethod(mensaje, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        metodo?.Invoke(script, argumentos.Length == 0 ? null : argumentos);
+        Proteger(() => metodo?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, metodo.GetParameters().Length == 0 ? null : argumentos, null));
+    }
+
+    /// <summary>The message to each script of the object, as Unity sends it.</summary>
+    static void Enviar(GameObject go, string mensaje, params object[] argumentos)
+    {
+        foreach (MonoBehaviour script in go.Componentes.OfType<MonoBehaviour>().ToArray())
+        {
+            Llamar(script, mensaje, argumentos);
+        }
+    }
+
+    /// <summary>As Unity's player: an exception from a script is printed (type, message, stack) and play goes on.</summary>
+    static void Proteger(Action accion)
+    {
+        try
+        {
+            accion();
+        }
+        catch (Exception excepcion)
+        {
+            Console.WriteLine(excepcion.GetType().Name + ": " + excepcion.Message + "\n" + excepcion.StackTrace);
+        }
     }
 
     static bool Activo(Component componente) =>
@@ -139,9 +163,12 @@ public class Reproductor
         {
             if (bajoPuntero != null)
             {
-                bajoPuntero.SendMessage("OnMouseExit");
+                Enviar(bajoPuntero, "OnMouseExit");
             }
-            golpe?.SendMessage("OnMouseEnter");
+            if (golpe != null)
+            {
+                Enviar(golpe, "OnMouseEnter");
+            }
             bajoPuntero = golpe;
         }
     }
@@ -163,8 +190,8 @@ public class Reproductor
                     ahora.Add((a, b));
                     if (!tocandose.Contains((a, b)))
                     {
-                        a.gameObject.SendMessage("OnCollisionEnter", new Collision(b.gameObject));
-                        b.gameObject.SendMessage("OnCollisionEnter", new Collision(a.gameObject));
+                        Enviar(a.gameObject, "OnCollisionEnter", new Collision(b.gameObject));
+                        Enviar(b.gameObject, "OnCollisionEnter", new Collision(a.gameObject));
                     }
                 }
             }

@@ -246,16 +246,6 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag) =>
             Escena.Objetos.FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
-
-        /// <summary>Calls the method of that name, private too, on each script of the object.</summary>
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (MonoBehaviour script in componentes.OfType<MonoBehaviour>().ToArray())
-            {
-                MethodInfo metodo = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                metodo?.Invoke(script, metodo.GetParameters().Length == 0 ? null : new[] { value });
-            }
-        }
     }
 
     public class Component : Object
