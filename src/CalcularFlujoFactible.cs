@@ -517,15 +517,16 @@ public class CalcularFlujoFactible : MonoBehaviour
             if (aux.getArc().getCapacidad() > aux.getArc().getFlujo())
             {
                 // The 8-argument constructor takes capacity, lower bound and cost in that order.
-                // This differs from the 7-argument constructor, which takes cost first.
-                RedFicticiaCostMinMOFIFICADA.insertarFinal(new Arco(aux.getArc().getInicio(), aux.getArc().getTerminal(), aux.getArc().getCapacidad(), aux.getArc().getCotaInferior(), aux.getArc().getCosto(), aux.getArc().getFlujo(), aux.getArc().getRFCMOriginalInicio(), aux.getArc().getRFCMOriginalFinal()));
+                // This differs from the 7-argument constructor, which takes cost first. Each
+                // residual arc keeps the ends of the arc it comes from in its last two arguments.
+                RedFicticiaCostMinMOFIFICADA.insertarFinal(new Arco(aux.getArc().getInicio(), aux.getArc().getTerminal(), aux.getArc().getCapacidad(), aux.getArc().getCotaInferior(), aux.getArc().getCosto(), aux.getArc().getFlujo(), aux.getArc().getInicio(), aux.getArc().getTerminal()));
             }
             // Backward residual arc, with reversed ends and negated cost, present only while the
             // flow is above the lower bound. An arc strictly between its bounds yields both arcs.
             if (aux.getArc().getCotaInferior() < aux.getArc().getFlujo())
             {
                 double Costo = (aux.getArc().getCosto()) * -1;
-                RedFicticiaCostMinMOFIFICADA.insertarFinal(new Arco(aux.getArc().getTerminal(), aux.getArc().getInicio(), aux.getArc().getCapacidad(), aux.getArc().getCotaInferior(), Costo, aux.getArc().getFlujo(), aux.getArc().getRFCMOriginalInicio(), aux.getArc().getRFCMOriginalFinal()));
+                RedFicticiaCostMinMOFIFICADA.insertarFinal(new Arco(aux.getArc().getTerminal(), aux.getArc().getInicio(), aux.getArc().getCapacidad(), aux.getArc().getCotaInferior(), Costo, aux.getArc().getFlujo(), aux.getArc().getInicio(), aux.getArc().getTerminal()));
             }
         }       
     }
@@ -542,14 +543,11 @@ public class CalcularFlujoFactible : MonoBehaviour
         double Min = 600000;
         for (;aux!=null;aux = aux.getProx())
         {
-            bool normal = true;
-            Arco ARCS = RedFicticiaCOSTOMINIMO.buscarArco(aux.getArc().getInicio(), aux.getArc().getTerminal());
-            // If no arc exists with these ends, the residual arc must be a reversed one, so the
-            // lookup swaps its ends.
-            if (ARCS == null)
-            { normal = false;
-                ARCS = RedFicticiaCOSTOMINIMO.buscarArco(aux.getArc().getTerminal(), aux.getArc().getInicio());
-            }
+            // The residual arc is the cheapest with these ends, the one the distance matrix used.
+            // Its arc is found by the ends it keeps, and it is a reversed one when they differ.
+            Arco Residual = RedFicticiaCostMinMOFIFICADA.buscarArcoMenorCosto(aux.getArc().getInicio(), aux.getArc().getTerminal());
+            Arco ARCS = RedFicticiaCOSTOMINIMO.buscarArco(Residual.getRFCMOriginalInicio(), Residual.getRFCMOriginalFinal());
+            bool normal = ARCS.getInicio() == Residual.getInicio();
            
             if (normal)
             {
@@ -618,6 +616,9 @@ public class CalcularFlujoFactible : MonoBehaviour
                 // cycle.
                 auxNODO.setProx(ListaVuelta.getCabeza());
                 //Aca termina la parte de unir las listas que encontro los 2 caminos! entno en esta lisa se encuentra.
+                // The two paths can share arcs, and epsilon would then be pushed twice through one
+                // arc, so the cycle is cut down to a simple one first.
+                ListaIda = ReducirACicloSimpleNegativo(ListaIda);
 
                 double EpsilonEncontrado = EncontrarEpsilon2(ListaIda);
 
@@ -627,15 +628,16 @@ public class CalcularFlujoFactible : MonoBehaviour
                 for (; AuxListaCaminoEncontrado != null; AuxListaCaminoEncontrado = AuxListaCaminoEncontrado.getProx())
                 {
                     S = +1;
-                    // S = +1 means the residual arc matches an arc in the network, so its flow
+                    // S = +1 means the residual arc runs as the arc it comes from, so its flow
                     // increases. S = -1 means it is a reversed residual arc, so the flow of the
                     // real arc decreases. For example, with epsilon 2, an arc carrying 5 drops to
-                    // 3.
-                    Arco ArcoBuscadoEnGrafoOriginal = RedFicticiaCOSTOMINIMO.buscarArco(AuxListaCaminoEncontrado.getArc().getInicio(), AuxListaCaminoEncontrado.getArc().getTerminal());
-                   if (ArcoBuscadoEnGrafoOriginal == null)
+                    // 3. The residual arc is the one the distance matrix used, as in
+                    // EncontrarEpsilon2.
+                    Arco Residual = RedFicticiaCostMinMOFIFICADA.buscarArcoMenorCosto(AuxListaCaminoEncontrado.getArc().getInicio(), AuxListaCaminoEncontrado.getArc().getTerminal());
+                    Arco ArcoBuscadoEnGrafoOriginal = RedFicticiaCOSTOMINIMO.buscarArco(Residual.getRFCMOriginalInicio(), Residual.getRFCMOriginalFinal());
+                   if (ArcoBuscadoEnGrafoOriginal.getInicio() != Residual.getInicio())
                     {
                         S = -1;
-                        ArcoBuscadoEnGrafoOriginal = RedFicticiaCOSTOMINIMO.buscarArco(AuxListaCaminoEncontrado.getArc().getTerminal(), AuxListaCaminoEncontrado.getArc().getInicio());
                     }
                     
                     // The int cast truncates the new flow. With integer data and an integer
@@ -1039,7 +1041,7 @@ public class CalcularFlujoFactible : MonoBehaviour
         {
             for (int k = 0; k < MatrizPasos.GetLength(0); k++)
             {
-                PasitoMinimo[k] = MatrizPasos[k, NumeroNodos - 1];
+                PasitoMinimo[k] = MatrizPasos[k, NodoFinal];
             }
 
             double menor = PasitoMinimo[LArcos.getCabeza().getArc().getTerminal()];
@@ -1056,9 +1058,9 @@ public class CalcularFlujoFactible : MonoBehaviour
         }//Si No busca Nodo Inicial
         else //
         {
-            for (int k = 0; k < MatrizPasos.GetLength(0); k++) //Primera fila
+            for (int k = 0; k < MatrizPasos.GetLength(0); k++) //Fila del nodo inicial
             {
-                PasitoMinimo[k] = MatrizPasos[0, k];
+                PasitoMinimo[k] = MatrizPasos[NodoInicial, k];
             }
 
 
@@ -1145,15 +1147,17 @@ public class CalcularFlujoFactible : MonoBehaviour
 
                     int Epsilon = (int)(SumatoriaEntran - SumatoriaSalen);
  
-                   // The arc with the fewest steps toward the last node is chosen, but the new
-                   // value is built from the flow of the list head.
-                   EncontrarMejorCaminoCONSERVATIVIDAD(Salen, MatrizPasosConv, true).getArc().setFlujo(Salen.getCabeza().getArc().getFlujo() + Epsilon);
+                   // The arc with the fewest steps toward the sink is chosen and takes the surplus
+                   // on top of its own flow.
+                   Arco ArcoElegido = EncontrarMejorCaminoCONSERVATIVIDAD(Salen, MatrizPasosConv, true).getArc();
+                   ArcoElegido.setFlujo(ArcoElegido.getFlujo() + Epsilon);
                 }
                 else //Si es mayor
                 {
                     int Epsilon = (int)(SumatoriaSalen - SumatoriaEntran);
 
-                    EncontrarMejorCaminoCONSERVATIVIDAD(Entran, MatrizPasosConv, false).getArc().setFlujo(Entran.getCabeza().getArc().getFlujo() + Epsilon);
+                    Arco ArcoElegido = EncontrarMejorCaminoCONSERVATIVIDAD(Entran, MatrizPasosConv, false).getArc();
+                    ArcoElegido.setFlujo(ArcoElegido.getFlujo() + Epsilon);
                 }
                 break;
             }
@@ -1511,7 +1515,6 @@ public class CalcularFlujoFactible : MonoBehaviour
             RedFicticiaFlujoFactible.InsertarArco(AuxArcoEliminado);
             FordAndFulkerson2(AuxArcoEliminado);
             ContadorPasosScroll++;
-            AgregarListaAPaso(RedFicticiaFlujoFactible, "Flujo Factible, Paso Num: "+ContadorPasosScroll);
             //Verificaciones ultimas del Flujo Factible:
             if (AuxArcoEliminado.getFlujo() == AuxArcoEliminado.getCapacidad()) //Aqui si que si, quitar el Arco Dual de la red que entran en eliminar nodo.
             {
@@ -1522,10 +1525,17 @@ public class CalcularFlujoFactible : MonoBehaviour
 
                 //Eliminar la resta que hiciste del camino auxiliar.
                 RedFicticiaFlujoFactible.EliminarNodo(AuxArcoEliminado.getInicio(), AuxArcoEliminado.getTerminal());
+                // The corrected arc goes back into the relaxed network, because the paths of later
+                // rounds may run through it.
+                RedFicticiaFlujoFactible.InsertarArco(new Arco(ArcCorrecto.getNumeroArco(), ArcCorrecto.getInicio(), ArcCorrecto.getTerminal(), ArcCorrecto.getCosto(), ArcCorrecto.getCotaInferior(), ArcCorrecto.getCapacidad(), ArcCorrecto.getFlujo()));
                 for (NodoArcos CopyNodo = RedFicticiaFlujoFactible.getCabeza(); CopyNodo != null; CopyNodo = CopyNodo.getProx())
                 {
                     ArcosMatConPyS.ModificarFlujos(CopyNodo.getArc().getInicio(), CopyNodo.getArc().getTerminal(), (int)CopyNodo.getArc().getFlujo());
                 }
+                // The step is stored from the main list once the violator is corrected: the
+                // relaxed network holds the auxiliary arc instead, which replay would match by
+                // its ends.
+                AgregarListaAPaso(ArcosMatConPyS, "Flujo Factible, Paso Num: "+ContadorPasosScroll);
             }
             else
             {
@@ -1593,17 +1603,17 @@ public class CalcularFlujoFactible : MonoBehaviour
             }
             if (Continuar)
             {
-                // Epsilon is read from the label stored for eR's terminal, the node the search
-                // started from.
-                epsilonAuxFF = Landa.buscarLanda(eR.getTerminal());
+                // Epsilon is the label that reached eR's inicio, the smallest residual along the
+                // path.
+                epsilonAuxFF = Landa.buscarLanda(eR.getInicio());
             }
         }
     }
 
 
     /// <summary>
-    /// Repeats labelling and augmenting while labelling reaches eR's inicio with epsilon below
-    /// 1000. Reaching 1000 or more also ends the loop.
+    /// Repeats labelling and augmenting while labelling reaches eR's inicio with epsilon from 1 to
+    /// 999. An epsilon of 0, from a residual below 1, or of 1000 or more ends the loop.
     /// </summary>
     void FordAndFulkerson2(Arco eR)
     {
@@ -1625,7 +1635,7 @@ public class CalcularFlujoFactible : MonoBehaviour
             NodoFlujo AuxNodoFlujo1 = new NodoFlujo();
             MARCAR2(Y, eR);
 
-            if (Y.Esta(new NodoFlujo(eR.getInicio())) && epsilonAuxFF < 1000)
+            if (Y.Esta(new NodoFlujo(eR.getInicio())) && epsilonAuxFF > 0 && epsilonAuxFF < 1000)
             {
                 // The auxiliary arc closes the cycle, so it receives epsilon along with the
                 // forward path arcs.
@@ -1658,21 +1668,34 @@ public class CalcularFlujoFactible : MonoBehaviour
                 Arco aRC;
                 for (nodo = Caminito.getCabeza(); nodo != null; nodo = nodo.getProx())
                 {
-                    // Arcs are matched by their ends in the relaxed network. A path arc absent
-                    // from it would make buscarArco return null here.
-                    aRC = RedFicticiaFlujoFactible.buscarArco(nodo.getArc().getInicio(), nodo.getArc().getTerminal());
-                    aRC.setFlujo(aRC.getFlujo() + epsilonAuxFF);
+                    // Arcs are matched by their ends in the relaxed network, past eR at its head,
+                    // which may share its ends with a path arc: the return arc does when the
+                    // violator runs from source to sink. A path arc absent from it would make
+                    // buscarArco return null here. The path's arcs come from the main list, which
+                    // the labelling reads, and take the same change there, so the next labelling
+                    // sees only the room that is left.
+                    if (nodo.getArc() == eR)
+                    {
+                        eR.setFlujo(eR.getFlujo() + epsilonAuxFF);
+                    }
+                    else
+                    {
+                        aRC = new ListaArcos(RedFicticiaFlujoFactible.getCabeza().getProx()).buscarArco(nodo.getArc().getInicio(), nodo.getArc().getTerminal());
+                        aRC.setFlujo(aRC.getFlujo() + epsilonAuxFF);
+                        nodo.getArc().setFlujo(nodo.getArc().getFlujo() + epsilonAuxFF);
+                    }
                 }
                 for (NodoArcos nodo2 = Caminon.getCabeza(); nodo2 != null; nodo2 = nodo2.getProx())
                 {
-                    aRC = RedFicticiaFlujoFactible.buscarArco(nodo2.getArc().getInicio(), nodo2.getArc().getTerminal());
+                    aRC = new ListaArcos(RedFicticiaFlujoFactible.getCabeza().getProx()).buscarArco(nodo2.getArc().getInicio(), nodo2.getArc().getTerminal());
                     // Backward arcs carry epsilon less flow.
                     aRC.setFlujo(aRC.getFlujo() - epsilonAuxFF);
+                    nodo2.getArc().setFlujo(nodo2.getArc().getFlujo() - epsilonAuxFF);
 
                 }
             }
             print("Aqui!");
-        } while (Y.Esta(new NodoFlujo(eR.getInicio())) && epsilonAuxFF < 1000);
+        } while (Y.Esta(new NodoFlujo(eR.getInicio())) && epsilonAuxFF > 0 && epsilonAuxFF < 1000);
     }
 
     private void LlenarListasdeArcos(ListaArcos ListaDestino, ListaArcos ListaFuente)
@@ -1693,9 +1716,9 @@ public class CalcularFlujoFactible : MonoBehaviour
             {
                 if (i != j)
                 {
-                    // buscarArco returns the first match, so if two arcs share the same ends, only
-                    // the one nearest the head of the list is seen.
-                    Arco ArcoEncontrado = Arcos.buscarArco(i, j);
+                    // Of several arcs with the same ends the cheapest is seen: in a residual
+                    // network the reversed arc of one arc can share its ends with another arc.
+                    Arco ArcoEncontrado = Arcos.buscarArcoMenorCosto(i, j);
                     if (ArcoEncontrado != null)
                     {
                         MatrizDistanciasInicial[i, j] = ArcoEncontrado.getCosto();
@@ -1926,6 +1949,45 @@ public class CalcularFlujoFactible : MonoBehaviour
         ListaArcos AUX = new ListaArcos();
         HacerCamino(I, T, Original, AUX);
         return AUX;
+    }
+
+    /// <summary>
+    /// Cuts a closed walk of the residual network at a node it passes twice into two closed
+    /// walks, keeps one whose residual cost is negative, and repeats until no node repeats. The
+    /// costs add up, so a negative walk always leaves a negative part.
+    /// </summary>
+    ListaArcos ReducirACicloSimpleNegativo(ListaArcos Recorrido)
+    {
+        List<Arco> Ciclo = new List<Arco>();
+        for (NodoArcos aux = Recorrido.getCabeza(); aux != null; aux = aux.getProx())
+        {
+            Ciclo.Add(aux.getArc());
+        }
+        for (int i = 0; i < Ciclo.Count; i++)
+        {
+            int j = Ciclo.FindIndex(i + 1, a => a.getInicio() == Ciclo[i].getInicio());
+            if (j > 0)
+            {
+                List<Arco> Parte = Ciclo.GetRange(i, j - i);
+                double CostoParte = 0;
+                foreach (Arco a in Parte)
+                {
+                    CostoParte += RedFicticiaCostMinMOFIFICADA.buscarArcoMenorCosto(a.getInicio(), a.getTerminal()).getCosto();
+                }
+                Ciclo.RemoveRange(i, j - i);
+                if (CostoParte < 0)
+                {
+                    Ciclo = Parte;
+                }
+                i = -1;
+            }
+        }
+        ListaArcos Resultado = new ListaArcos();
+        foreach (Arco a in Ciclo)
+        {
+            Resultado.insertarFinal(a);
+        }
+        return Resultado;
     }
 
 
@@ -3022,6 +3084,22 @@ public class CalcularFlujoFactible : MonoBehaviour
                 aux = aux.getProx();
             }
             return aux2;
+        }
+
+        /// <summary>
+        /// Returns the cheapest arc with these ends, the first of equal ones, or null.
+        /// </summary>
+        public Arco buscarArcoMenorCosto(int I, int T)
+        {
+            Arco Menor = null;
+            for (NodoArcos aux = cabeza; aux != null; aux = aux.getProx())
+            {
+                if (aux.getArc().getInicio() == I && aux.getArc().getTerminal() == T && (Menor == null || aux.getArc().getCosto() < Menor.getCosto()))
+                {
+                    Menor = aux.getArc();
+                }
+            }
+            return Menor;
         }
 
         /// <summary>

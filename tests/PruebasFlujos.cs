@@ -14,6 +14,12 @@ public class PruebasFlujos : Juego
 
     static readonly string Cadena = string.Join("\n", Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 5, 5), Arco(5, 5, 10, 0));
 
+    static readonly string Cuadrado = string.Join("\n", Nodo(0, 0), Nodo(5, 5), Nodo(5, -5), Nodo(10, 0),
+        Arco(0, 0, 5, 5), Arco(0, 0, 5, -5), Arco(5, -5, 5, 5), Arco(5, 5, 10, 0), Arco(5, -5, 10, 0));
+
+    static string Valores(string campo, params int[] valores) =>
+        string.Join("\n", valores.Select((v, i) => $"type ArcoPanel{i + 1}/Input{campo} {v}"));
+
     static string Flujos(string pantalla) =>
         string.Join(",", Regex.Matches(pantalla, @"InputFlujo \[(\d+)\]").Select(m => m.Groups[1].Value));
 
@@ -104,6 +110,40 @@ public class PruebasFlujos : Juego
 
         string defecto = Paso(Cadena + "\ntype ArcoPanel1/InputCotaInferior 3\ntype ArcoPanel1/InputCapacidad 7", "Final Flujo Factible");
         Assert.Equal("3,3,3", Flujos(defecto));
+    }
+
+    [Fact]
+    public void CadaRondaDeFactibilidadRespetaLasCapacidadesYSuArcoCorregido()
+    {
+        // The path of the first round has room for 4 of the 10 missing on arc 4.
+        string ronda = Paso(Cuadrado + "\n" + Valores("Capacidad", 4, 20, 20, 20, 20) + "\ntype ArcoPanel4/InputCotaInferior 10",
+            "Flujo Factible, Paso Num: 1");
+        Assert.Equal("4,6,6,10,0,10", Flujos(ronda));
+
+        // A later round's path runs through arc 3, corrected in an earlier one.
+        string corregido = Pantalla(Correr(Cuadrado, Valores("Capacidad", 6, 9, 3, 6, 11), "type ArcoPanel3/InputFlujo 16",
+            "click BotonCalcular", "show"));
+        Assert.Equal("6,9,0,6,9,15", Flujos(corregido));
+
+        // Balancing node 1 raises its only out-arc from its own flow.
+        string balanceado = Pantalla(Correr(Cuadrado, Valores("Capacidad", 10, 3, 4, 9, 6), Valores("Flujo", 5, 0, 0, 6),
+            "type ArcoPanel4/InputCotaInferior 2", "click BotonCalcular", "show"));
+        Assert.Equal("9,3,0,9,3,12", Flujos(balanceado));
+    }
+
+    [Fact]
+    public void ElCostoMinimoLlegaAlFlujoMaximoSinPasarCapacidades()
+    {
+        // The path through node 1 costs more than the direct arc 0->2, whose reversed residual arc
+        // shares its ends with the return arc.
+        string directo = Pantalla(Correr(Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 5, 5), Arco(5, 5, 10, 0), Arco(0, 0, 10, 0),
+            Valores("Capacidad", 10, 10, 5), Valores("Costo", 6, 6, 10), "click BotonCalcular", "show"));
+        Assert.Equal("10,10,5,15", Flujos(directo));
+        Assert.Contains("CostoTotalText \"Costo Total = 170\"", directo);
+
+        // With no costs the two paths of a cycle can share an arc.
+        string sinCostos = Pantalla(Correr(Cuadrado, Valores("Capacidad", 9, 1, 1, 14, 14), "click BotonCalcular", "show"));
+        Assert.Equal("9,1,1,10,0,10", Flujos(sinCostos));
     }
 
     [Fact]
