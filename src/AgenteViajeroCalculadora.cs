@@ -32,14 +32,12 @@ public class AgenteViajeroCalculadora : MonoBehaviour
 
     }
 
-    int CalcularCostoCamino(List<GameObject> LCamino)
+    double CalcularCostoCamino(List<GameObject> LCamino)
     {
-        int CostoTotal = 0;
+        double CostoTotal = 0;
         foreach (GameObject arcoActual in LCamino)
         {
-            // Costo is truncated to int for each line before summing, so fractional costs are
-            // dropped.
-            CostoTotal += (int)arcoActual.GetComponent<Linea>().Costo;
+            CostoTotal += arcoActual.GetComponent<Linea>().Costo;
         }
         return CostoTotal;
     }
@@ -73,6 +71,11 @@ public class AgenteViajeroCalculadora : MonoBehaviour
             if (S.Count < NumeroNodos)
             {//Mientras no haya recorrido todo los nodos
                 GameObject ArcoActual = EncontrarElArcoDeMenorCosto(ArcosQueSalenOEntranDeNodo);
+                if (ArcoActual == null)
+                {//No hay un arco de menos de 9999 hacia un nodo sin visitar
+                    print("No existe un recorrido que pase por todos los nodos.");
+                    return;
+                }
                 ListaArcosCamino.Add(ArcoActual);
                 NodoActual = EncontrarSiguienteNodo(ArcoActual);
                 S.Add(NodoActual);
@@ -83,6 +86,11 @@ public class AgenteViajeroCalculadora : MonoBehaviour
                 // lines touching NodoActual, this is the line joining the two, and its cost is not
                 // compared.
                 GameObject ArcoActual = EncontrarArcoQueVallaDesdeElUnNodoHastaOtro(ArcosQueSalenOEntranDeNodo,NodoInicio);
+                if (ArcoActual == null)
+                {//No hay un arco de vuelta al nodo inicial
+                    print("No existe un recorrido que pase por todos los nodos.");
+                    return;
+                }
                 ListaArcosCamino.Add(ArcoActual);
                 NodoActual = EncontrarSiguienteNodo(ArcoActual);
                 S.Add(NodoActual);
@@ -90,7 +98,7 @@ public class AgenteViajeroCalculadora : MonoBehaviour
         }
 
         AparecerArcosQueEstenEnLaListaArcosCamino(ListaArcosCamino);
-        int CostoActual = CalcularCostoCamino(ListaArcosCamino);
+        double CostoActual = CalcularCostoCamino(ListaArcosCamino);
         print("El costo en el que incurrira el agente viajero es de: " + CostoActual);
     }
 
@@ -167,7 +175,7 @@ public class AgenteViajeroCalculadora : MonoBehaviour
     {
         GameObject Resultado = null;
         // Only lines cheaper than 9999 can be picked; if none qualifies the result stays null.
-        int Menor = 9999;
+        double Menor = 9999;
         foreach (GameObject arco in LArcos)
         {
             // The strict < keeps the first of several lines with equal cost, so list order breaks
@@ -175,7 +183,7 @@ public class AgenteViajeroCalculadora : MonoBehaviour
             if (arco.GetComponent<Linea>().Costo < Menor && !ListaArcosCamino.Contains(arco) && NoVoyAUnNodoQueYaExistaEnS(arco))
             {//Si el arco es < al menor y no se encuetra en la lista de recorrido
                 Resultado = arco;
-                Menor = (int)arco.GetComponent<Linea>().Costo;
+                Menor = arco.GetComponent<Linea>().Costo;
             }
         }
         return Resultado;

@@ -25,4 +25,27 @@ public class PruebasAgenteViajero : Juego
         Assert.Contains("El costo en el que incurrira el agente viajero es de: 10", salida);
         Assert.Equal(5, Lineas(pantallas[3]));
     }
+
+    [Fact]
+    public void LosCostosConDecimalesSeComparanYSumanEnteros()
+    {
+        string salida = Correr("click butCalAgente", Nodo(0, 0), Nodo(10, 0), Nodo(10, 10), Nodo(0, 10),
+            "type ArcoPanel1/InputCosto 2.6", "type ArcoPanel2/InputCosto 2.4", "type ArcoPanel3/InputCosto 1",
+            "type ArcoPanel4/InputCosto 9", "type ArcoPanel5/InputCosto 4", "type ArcoPanel6/InputCosto 1", "click BotonCalcular", "show");
+        Assert.Contains("El costo en el que incurrira el agente viajero es de: 16.4", salida);
+        Assert.Contains("linea (0, 0, -2) -> (10, 10, -2)", Pantalla(salida));
+    }
+
+    [Fact]
+    public void SinRecorridoPosibleSeDiceYNoFalla()
+    {
+        string unNodo = Correr("click butCalAgente", Nodo(0, 0), "click BotonCalcular");
+        string sinSalida = Correr("click butCalAgente", Nodo(0, 0), Nodo(10, 0), Nodo(10, 10),
+            "type ArcoPanel1/InputCosto 9999", "type ArcoPanel2/InputCosto 9999", "click BotonCalcular");
+        Assert.All(new[] { unNodo, sinSalida }, salida =>
+        {
+            Assert.Contains("No existe un recorrido que pase por todos los nodos.", salida);
+            Assert.DoesNotContain("Exception", salida);
+        });
+    }
 }
