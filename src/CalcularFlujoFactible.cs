@@ -2206,7 +2206,8 @@ public class CalcularFlujoFactible : MonoBehaviour
 
         }
 
-        int CantidadNodosFinalEInicial = 0;
+        int CantidadNodosInicial = 0;
+        int CantidadNodosFinal = 0;
 
         foreach (GameObject nodo in TotalNODOSRETOS)
         {
@@ -2214,12 +2215,12 @@ public class CalcularFlujoFactible : MonoBehaviour
             if (nodo.GetComponent<Nodo>().EsNodoInicial)
             {
                 NodoInicial = nodo.GetComponent<Nodo>().NodoNum;
-                CantidadNodosFinalEInicial++;
+                CantidadNodosInicial++;
             }
             else if (nodo.GetComponent<Nodo>().EsNodoFinal)
             {
                 NodoFinal = nodo.GetComponent<Nodo>().NodoNum;
-                CantidadNodosFinalEInicial++;
+                CantidadNodosFinal++;
             }
         }
 
@@ -2234,7 +2235,9 @@ public class CalcularFlujoFactible : MonoBehaviour
         MatrizAntecesores = new ListaArcos[NumeroNodos, NumeroNodos];
         Antecesores = new string[NumeroNodos, NumeroNodos];
 
-        if (CantidadNodosFinalEInicial == 2)
+        // Two start nodes and no end node would leave NodoFinal stale and the path searches
+        // without an end, so one of each is required.
+        if (CantidadNodosInicial == 1 && CantidadNodosFinal == 1)
         {
             return true;
         }

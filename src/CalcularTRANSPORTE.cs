@@ -21,9 +21,8 @@ public class CalcularTRANSPORTE : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns true only when the chosen list holds exactly two flagged nodes in total. Two start
-	/// nodes and no end node also count as 2. A node flagged as both start and end is counted once,
-	/// as a start.
+	/// Returns true only when the chosen list holds exactly one start node and one end node. A node
+	/// flagged as both start and end is counted once, as a start.
 	/// </summary>
 	public bool EncontrarNodosFinalEInicial(){
 		List<GameObject> ListaNodos = null;
@@ -40,20 +39,21 @@ public class CalcularTRANSPORTE : MonoBehaviour {
 
 
 
-		int ContadorNodosInicialFinal = 0;
+		int ContadorNodosInicial = 0;
+		int ContadorNodosFinal = 0;
 
 		foreach (GameObject go in ListaNodos) {
 			if(go.GetComponent<Nodo>().EsNodoInicial){
 				NodoInicial = go.GetComponent<Nodo>().NodoNum;
-				ContadorNodosInicialFinal += 1;
+				ContadorNodosInicial += 1;
 			}else if(go.GetComponent<Nodo>().EsNodoFinal){
 				NodoFinal = go.GetComponent<Nodo>().NodoNum;
-				ContadorNodosInicialFinal += 1;
+				ContadorNodosFinal += 1;
 			}
 		}
 		// NumeroNodos is set even when the check fails, so later reads see the last scanned list.
 		NumeroNodos = ListaNodos.Count;
-		if (ContadorNodosInicialFinal == 2) {
+		if (ContadorNodosInicial == 1 && ContadorNodosFinal == 1) {
 			return true;
 		}else{
 			return false;
@@ -93,9 +93,9 @@ public class CalcularTRANSPORTE : MonoBehaviour {
 	public bool VerificarCondicionesDeTransporteSiFlujo(){
 		bool resultado = true;
 
-		// The return value is ignored, so the loop still runs when the start or end count is
-		// wrong. The fields then keep values from an earlier call, or 0.
-		EncontrarNodosFinalEInicial ();
+		// Without one start and one end node the conditions fail, and the loop below, which
+		// needs both numbers, leaves the result false.
+		resultado = EncontrarNodosFinalEInicial ();
 
 		List<GameObject> ListaNodosTransportes = MainInCalcTransporte.GetComponent<Main>().camera1.GetComponent <buttom>().ListaNodosTRANSPORTE;
 

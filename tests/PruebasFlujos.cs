@@ -14,6 +14,10 @@ public class PruebasFlujos : Juego
 
     static readonly string Cadena = string.Join("\n", Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 5, 5), Arco(5, 5, 10, 0));
 
+    // Two start nodes, 1 and 2, and no end node: the arcs 0->3 and 3->0 close a cycle.
+    static readonly string SinFinal = string.Join("\n", Nodo(10, 0), Nodo(0, 5), Nodo(0, -5), Nodo(10, 5),
+        Arco(0, 5, 10, 0), Arco(0, -5, 10, 5), Arco(10, 0, 10, 5), Arco(10, 5, 10, 0));
+
     static readonly string Cuadrado = string.Join("\n", Nodo(0, 0), Nodo(5, 5), Nodo(5, -5), Nodo(10, 0),
         Arco(0, 0, 5, 5), Arco(0, 0, 5, -5), Arco(5, -5, 5, 5), Arco(5, 5, 10, 0), Arco(5, -5, 10, 0));
 
@@ -68,6 +72,8 @@ public class PruebasFlujos : Juego
             "click BotonCalcular", "show", "click AceptarError", "show");
         Assert.Contains("textError \"Error: La red debe tener un solo nodo final y uno solo inicial.\"", dosInicios);
         Assert.DoesNotContain("panelError", Pantalla(dosInicios));
+        Assert.Contains("textError \"Error: La red debe tener un solo nodo final y uno solo inicial.\"",
+            Pantalla(Correr(SinFinal, "click BotonCalcular", "show")));
 
         string cotaAlta = Pantalla(Correr(Cadena, "type ArcoPanel1/InputCotaInferior 30", "click BotonCalcular", "show"));
         Assert.Contains("textError \"Error: Todos los arcos deben cumplir que: ", cotaAlta);
@@ -100,6 +106,14 @@ public class PruebasFlujos : Juego
         string salida = Correr("click butCalTransporte", Red(true), "click BotonCalcular", "show");
         Assert.Contains("Las condiciones de transporte para SI flujo no estan siendo cumplidas!!", salida);
         Assert.DoesNotContain("Costo Total", Pantalla(salida));
+
+        string dosInicios = string.Join("\n", Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 10, 0), Arco(5, 5, 10, 0));
+        Assert.All(new[] { dosInicios, SinFinal }, red =>
+        {
+            string sinInicioYFinal = Correr("click butCalTransporte", red, "click BotonCalcular", "show");
+            Assert.Contains("Las condiciones de transporte para SI flujo no estan siendo cumplidas!!", sinInicioYFinal);
+            Assert.DoesNotContain("panelError", Pantalla(sinInicioYFinal));
+        });
     }
 
     [Fact]
