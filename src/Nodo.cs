@@ -44,8 +44,13 @@ public class Nodo : MonoBehaviour
             // The tag code is read before Destroy, because Main removes the node from its lists by
             // tagCod.
             string tagNodoEliminado = gameObject.GetComponent<Nodo>().tagCod;
+            int numNodoEliminado = gameObject.GetComponent<Nodo>().NodoNum;
             MainInNodo.GetComponent<Main>().EliminarArcoSalenOEntran(gameObject);
             MainInNodo.GetComponent<Main>().EliminarNodo(tagNodoEliminado);
+            // As in BorrarNodo, the numbers above the deleted node move down and the start and
+            // end nodes are marked again.
+            MainInNodo.GetComponent<Main>().camera1.GetComponent<buttom>().NormalizarNumerosArcos(numNodoEliminado);
+            MainInNodo.GetComponent<Main>().camera1.GetComponent<buttom>().VerificarNodoInicialYFinales();
             Destroy(gameObject);
         }
 

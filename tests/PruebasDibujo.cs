@@ -101,11 +101,13 @@ public class PruebasDibujo : Juego
     [Fact]
     public void SoltarUnNodoEnLaPapeleraLoBorraConSusArcos()
     {
-        string pantalla = Pantalla(Correr(Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 5, 5), Arco(5, 5, 10, 0),
+        string pantalla = Pantalla(Correr(Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 5, 5), Arco(5, 5, 10, 0), Arco(0, 0, 10, 0),
             "move 5 5", "double", "move 0 -8", "release", "show"));
         Assert.DoesNotContain("Nodo(Clone) en (0, -8", pantalla);
         Assert.DoesNotContain("(5, 5, -3)", pantalla);
-        Assert.DoesNotContain("ArcoPanel", pantalla);
+        Assert.Equal(1, Veces(pantalla, "ArcoPanel"));
+        Assert.Contains(Fila(3, 0, 1), pantalla);
+        Assert.Contains(Etiqueta(10, 0, "1 Fi"), pantalla);
         Assert.Equal(2, Veces(pantalla, "Nodo(Clone)"));
     }
 }
