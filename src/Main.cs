@@ -105,7 +105,7 @@ public class Main : MonoBehaviour
     /// </summary>
     public void IniciarlizarScrollYPanelRETOS()
     {
-        for (int i = 0; i < ArcosScrollListRETOS.Count; i++)
+        for (int i = ArcosScrollListRETOS.Count; i > 0; i--)
         {
             ArcosScrollListRETOS.RemoveAt(0);
         }
@@ -303,6 +303,9 @@ public class Main : MonoBehaviour
 
         GeneralOpcionSeleccionada = 2;
         CaluladoraOpcionSeleccionada = 1;
+
+        // The rows may belong to the option chosen before, so they are rebuilt for feasible flow.
+        DeLinesToScrollLIST();
 
         PanelTeorico.gameObject.SetActive(false);
 
@@ -1017,7 +1020,7 @@ public class Main : MonoBehaviour
     {
         if (GeneralOpcionSeleccionada == 2)
         {
-            for (int i = 0; i < ArcosScrollList.Count; i++)
+            for (int i = ArcosScrollList.Count; i > 0; i--)
             {
                 ArcosScrollList.RemoveAt(0);
             }
@@ -1031,7 +1034,7 @@ public class Main : MonoBehaviour
 
         }else if (GeneralOpcionSeleccionada == 3)
         {
-            for (int i = 0; i < ArcosScrollListRETOS.Count; i++)
+            for (int i = ArcosScrollListRETOS.Count; i > 0; i--)
             {
                 ArcosScrollListRETOS.RemoveAt(0);
             }

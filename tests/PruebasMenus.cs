@@ -35,7 +35,8 @@ public class PruebasMenus : Juego
     {
         string salida = Correr(Nodo(0, 0), Nodo(5, 5), Nodo(10, 0), Arco(0, 0, 5, 5),
             "click butCalTransporte", Nodo(0, 5), Nodo(5, 0), Arco(0, 5, 5, 0), "show",
-            "click butCalAgente", "show", "click butCalFlujos", "show", "click butCalTransporte", "show");
+            "click butCalAgente", "show", "click butCalFlujos", "show", "click butCalTransporte", "show",
+            "type ArcoPanel1/InputCapacidad 7", "click butTeoria", "click butCalculadora", "show");
         string[] pantallas = Pantallas(salida);
         string transporte = "Nodo(Clone) en (0, 5, -3)", flujos = "Nodo(Clone) en (10, 0, -3)";
 
@@ -48,6 +49,9 @@ public class PruebasMenus : Juego
         Assert.DoesNotContain(transporte, pantallas[2]);
         Assert.Contains("ArcoPanel1", pantallas[2]);
         Assert.Equal(pantallas[0], pantallas[3]);
+        Assert.Contains(flujos, pantallas[4]);
+        Assert.Contains("InputCapacidad [25]", pantallas[4]);
+        Assert.DoesNotContain("InputCapacidad [7]", pantallas[4]);
     }
 
     [Theory]
