@@ -95,7 +95,7 @@ public class RetosCode : MonoBehaviour
         // Each badge is shown once its counter passes the value at which OtorgarInsignia announces
         // it: 6 for badge 1, 4 for badge 2, 9 for badge 3 and 13 for badge 5. Badge 4 is a flag
         // that is only ever 0 or 1.
-        if (PlayerPrefs.GetInt("Insignia1") > 5)
+        if (PlayerPrefs.GetInt("Insignia1") > 6)
         {
             AparecerInsignias(1);
         }
@@ -104,7 +104,7 @@ public class RetosCode : MonoBehaviour
             insignia1.gameObject.SetActive(false);
         }
 
-        if (PlayerPrefs.GetInt("Insignia2") > 3)
+        if (PlayerPrefs.GetInt("Insignia2") > 4)
         {
             AparecerInsignias(2);
         }
@@ -113,7 +113,7 @@ public class RetosCode : MonoBehaviour
             insignia2.gameObject.SetActive(false);
         }
 
-        if (PlayerPrefs.GetInt("Insignia3") > 8)
+        if (PlayerPrefs.GetInt("Insignia3") > 9)
         {
             AparecerInsignias(3);
         }
@@ -131,7 +131,7 @@ public class RetosCode : MonoBehaviour
             insignia4.gameObject.SetActive(false);
         }
 
-        if (PlayerPrefs.GetInt("Insignia5") > 12)
+        if (PlayerPrefs.GetInt("Insignia5") > 13)
         {
             AparecerInsignias(5);
         }
@@ -478,6 +478,11 @@ public class RetosCode : MonoBehaviour
     {
         MainInRetos.GetComponent<CalcularFlujoFactible>().InicializarListasNodosYArcosRETOS();
         MainInRetos.GetComponent<Main>().IniciarlizarScrollYPanelRETOS();
+        // Without a network for the problem the lists and rows stay empty.
+        if (RetoActual == null)
+        {
+            return;
+        }
         List<GameObject> LocalListaNodosRETOS = MainInRetos.GetComponent<Main>().camera1.GetComponent<buttom>().ListaNodosRETOS;
         List<GameObject> LocalListaLineasRETOS = MainInRetos.GetComponent<Main>().camera1.GetComponent<buttom>().ListaLineasRETOS;
 
