@@ -1954,7 +1954,8 @@ public class CalcularFlujoFactible : MonoBehaviour
     /// <summary>
     /// Cuts a closed walk of the residual network at a node it passes twice into two closed
     /// walks, keeps one whose residual cost is negative, and repeats until no node repeats. The
-    /// costs add up, so a negative walk always leaves a negative part.
+    /// costs add up, so a negative walk always leaves a negative part. A walk that is not negative
+    /// is returned as it is.
     /// </summary>
     ListaArcos ReducirACicloSimpleNegativo(ListaArcos Recorrido)
     {
@@ -1963,19 +1964,18 @@ public class CalcularFlujoFactible : MonoBehaviour
         {
             Ciclo.Add(aux.getArc());
         }
+        if (CostoResidual(Ciclo) >= 0)
+        {
+            return Recorrido;
+        }
         for (int i = 0; i < Ciclo.Count; i++)
         {
             int j = Ciclo.FindIndex(i + 1, a => a.getInicio() == Ciclo[i].getInicio());
             if (j > 0)
             {
                 List<Arco> Parte = Ciclo.GetRange(i, j - i);
-                double CostoParte = 0;
-                foreach (Arco a in Parte)
-                {
-                    CostoParte += RedFicticiaCostMinMOFIFICADA.buscarArcoMenorCosto(a.getInicio(), a.getTerminal()).getCosto();
-                }
                 Ciclo.RemoveRange(i, j - i);
-                if (CostoParte < 0)
+                if (CostoResidual(Parte) < 0)
                 {
                     Ciclo = Parte;
                 }
@@ -1990,6 +1990,18 @@ public class CalcularFlujoFactible : MonoBehaviour
         return Resultado;
     }
 
+    /// <summary>
+    /// Sum of the costs the distance matrix saw for these residual arcs.
+    /// </summary>
+    double CostoResidual(List<Arco> Arcos)
+    {
+        double Costo = 0;
+        foreach (Arco a in Arcos)
+        {
+            Costo += RedFicticiaCostMinMOFIFICADA.buscarArcoMenorCosto(a.getInicio(), a.getTerminal()).getCosto();
+        }
+        return Costo;
+    }
 
     public double EncontrarEpsilon(ListaArcos Arcs)
     {
