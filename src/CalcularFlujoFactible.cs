@@ -1666,28 +1666,28 @@ public class CalcularFlujoFactible : MonoBehaviour
                 //Modificando du grafo
                 NodoArcos nodo;
                 Arco aRC;
+                // Arcs are matched by their ends in the relaxed network, past eR at its head,
+                // which may share its ends with a path arc: the return arc does when the violator
+                // runs from source to sink. A path arc absent from it would make buscarArco return
+                // null here. The path's arcs come from the main list, which the labelling reads,
+                // and take the same change there, so the next labelling sees only the room left.
+                ListaArcos RedSinAuxiliar = new ListaArcos(RedFicticiaFlujoFactible.getCabeza().getProx());
                 for (nodo = Caminito.getCabeza(); nodo != null; nodo = nodo.getProx())
                 {
-                    // Arcs are matched by their ends in the relaxed network, past eR at its head,
-                    // which may share its ends with a path arc: the return arc does when the
-                    // violator runs from source to sink. A path arc absent from it would make
-                    // buscarArco return null here. The path's arcs come from the main list, which
-                    // the labelling reads, and take the same change there, so the next labelling
-                    // sees only the room that is left.
                     if (nodo.getArc() == eR)
                     {
                         eR.setFlujo(eR.getFlujo() + epsilonAuxFF);
                     }
                     else
                     {
-                        aRC = new ListaArcos(RedFicticiaFlujoFactible.getCabeza().getProx()).buscarArco(nodo.getArc().getInicio(), nodo.getArc().getTerminal());
+                        aRC = RedSinAuxiliar.buscarArco(nodo.getArc().getInicio(), nodo.getArc().getTerminal());
                         aRC.setFlujo(aRC.getFlujo() + epsilonAuxFF);
                         nodo.getArc().setFlujo(nodo.getArc().getFlujo() + epsilonAuxFF);
                     }
                 }
                 for (NodoArcos nodo2 = Caminon.getCabeza(); nodo2 != null; nodo2 = nodo2.getProx())
                 {
-                    aRC = new ListaArcos(RedFicticiaFlujoFactible.getCabeza().getProx()).buscarArco(nodo2.getArc().getInicio(), nodo2.getArc().getTerminal());
+                    aRC = RedSinAuxiliar.buscarArco(nodo2.getArc().getInicio(), nodo2.getArc().getTerminal());
                     // Backward arcs carry epsilon less flow.
                     aRC.setFlujo(aRC.getFlujo() - epsilonAuxFF);
                     nodo2.getArc().setFlujo(nodo2.getArc().getFlujo() - epsilonAuxFF);
