@@ -66,28 +66,28 @@ public class CalcularFlujoFactible : MonoBehaviour
     private void LlevarArcosMatConPySaLINES()
     {
         // The list stays null for any option other than 1 or 2.
-        List<GameObject> TotalARCOSGKJO = null;
+        List<GameObject> TotalARCOS = null;
         //Buscar opcion seleccionada cual de los tres algoritmos aceptados es:
         if (MainInFlujoFactible.GetComponent<Main>().CaluladoraOpcionSeleccionada == 1) //MODELO ESTÁNDAR!
         {
-            TotalARCOSGKJO = ButtomInFlujoFactible.GetComponent<buttom>().lines; //Lines por que es modelo estandar
+            TotalARCOS = ButtomInFlujoFactible.GetComponent<buttom>().lines; //Lines por que es modelo estandar
         }
         else if (MainInFlujoFactible.GetComponent<Main>().CaluladoraOpcionSeleccionada == 2)
         {
 
-            TotalARCOSGKJO = ButtomInFlujoFactible.GetComponent<buttom>().ListaLineasTRANSPORTE;
+            TotalARCOS = ButtomInFlujoFactible.GetComponent<buttom>().ListaLineasTRANSPORTE;
         }
 
         //Luego Usar llevar arcos Actualizados.
-        Arco ArcSansirola = new Arco();
-        foreach (GameObject linea in TotalARCOSGKJO)
+        Arco ArcoEncontrado = new Arco();
+        foreach (GameObject linea in TotalARCOS)
         {
             // Lines are matched to arcs by their end nodes, not by arc number.
-            ArcSansirola = ArcosMatConPyS.buscarArco(linea.GetComponent<Linea>().NodoInicioNum, linea.GetComponent<Linea>().NodoFinalNum);
-            if (ArcSansirola != null)
+            ArcoEncontrado = ArcosMatConPyS.buscarArco(linea.GetComponent<Linea>().NodoInicioNum, linea.GetComponent<Linea>().NodoFinalNum);
+            if (ArcoEncontrado != null)
             {
-                double flujito = ArcSansirola.getFlujo();
-                linea.GetComponent<Linea>().Flujo = ArcSansirola.getFlujo();
+                double flujito = ArcoEncontrado.getFlujo();
+                linea.GetComponent<Linea>().Flujo = ArcoEncontrado.getFlujo();
                 if (flujito != 0)
                 {
                     linea.GetComponent<LineRenderer>().SetColors(Color.green, Color.blue);
@@ -96,9 +96,9 @@ public class CalcularFlujoFactible : MonoBehaviour
                 {
                     linea.GetComponent<LineRenderer>().SetColors(Color.yellow, Color.yellow);
                 }
-                if (ArcSansirola.getInicio() == NodoFinal)
+                if (ArcoEncontrado.getInicio() == NodoFinal)
                 {
-                    linea.GetComponent<Linea>().Costo = ArcSansirola.getCosto();
+                    linea.GetComponent<Linea>().Costo = ArcoEncontrado.getCosto();
                 }
             }
             else
@@ -457,14 +457,12 @@ public class CalcularFlujoFactible : MonoBehaviour
                 Arco aRC;
                 for ( nodo = Caminito.getCabeza(); nodo  != null ; nodo= nodo.getProx())
                 {
-                    // Wrapping in a NodoArcos and unwrapping returns the same Arco instance, so
-                    // the flow change lands in the relaxed network.
-                    aRC = new NodoArcos(RedFicticiaFlujoFactible.buscarArco(nodo.getArc().getInicio(), nodo.getArc().getTerminal())).getArc();
+                    aRC = RedFicticiaFlujoFactible.buscarArco(nodo.getArc().getInicio(), nodo.getArc().getTerminal());
                     aRC.setFlujo(aRC.getFlujo() + epsilonAuxFF);
                 }
                 for (NodoArcos nodo2 = Caminon.getCabeza(); nodo2 != null; nodo2 = nodo2.getProx())
                 {
-                    aRC = new NodoArcos(RedFicticiaFlujoFactible.buscarArco(nodo2.getArc().getInicio(), nodo2.getArc().getTerminal())).getArc();
+                    aRC = RedFicticiaFlujoFactible.buscarArco(nodo2.getArc().getInicio(), nodo2.getArc().getTerminal());
                     aRC.setFlujo(aRC.getFlujo() - epsilonAuxFF); 
                         
                 }
@@ -670,51 +668,48 @@ public class CalcularFlujoFactible : MonoBehaviour
 
     public double[,] EncontrarPasosDeCadaNodoAlNodoInicioYNodoFinalCONSERVATIVIDAD()
     {
-        List<GameObject> TotalARCOSGKJO = null;
-        int OpcionSeleccionada = MainInFlujoFactible.GetComponent<Main>().CaluladoraOpcionSeleccionada;
+        List<GameObject> TotalARCOS = null;
         if (MainInFlujoFactible.GetComponent<Main>().GeneralOpcionSeleccionada == 2)
         {
             //Buscar opcion seleccionada cual de los tres algoritmos aceptados es:
             if (MainInFlujoFactible.GetComponent<Main>().CaluladoraOpcionSeleccionada == 1) //MODELO ESTÁNDAR!
             {
-                TotalARCOSGKJO = ButtomInFlujoFactible.GetComponent<buttom>().lines; //Lines por que es modelo estandar
+                TotalARCOS = ButtomInFlujoFactible.GetComponent<buttom>().lines; //Lines por que es modelo estandar
             }
             else if (MainInFlujoFactible.GetComponent<Main>().CaluladoraOpcionSeleccionada == 2)
             {
-                TotalARCOSGKJO = ButtomInFlujoFactible.GetComponent<buttom>().ListaLineasTRANSPORTE;
+                TotalARCOS = ButtomInFlujoFactible.GetComponent<buttom>().ListaLineasTRANSPORTE;
             }
             else if (MainInFlujoFactible.GetComponent<Main>().CaluladoraOpcionSeleccionada == 3)
             {
-                TotalARCOSGKJO = ButtomInFlujoFactible.GetComponent<buttom>().ListaLineasAgenteVIAJERO;
+                TotalARCOS = ButtomInFlujoFactible.GetComponent<buttom>().ListaLineasAgenteVIAJERO;
             }
         }
         else if (MainInFlujoFactible.GetComponent<Main>().GeneralOpcionSeleccionada == 3 )
         {
-            TotalARCOSGKJO = MainInFlujoFactible.GetComponent<Main>().camera1.GetComponent<buttom>().ListaLineasRETOS;
+            TotalARCOS = MainInFlujoFactible.GetComponent<Main>().camera1.GetComponent<buttom>().ListaLineasRETOS;
         }
 
-        int ANTESDEENCONTRAR = NumeroNodos;
 
         // This sets NumeroNodos and reallocates the matrices before the copy is built.
         EncontrarNodosFinalEInicial();
 
 
-        int DESPUESDEENCONTRAR = NumeroNodos;
 
         ListaArcos ConLineasPasadasAArcosTRANSPORTES = new ListaArcos();
 
-        foreach (GameObject linea1 in TotalARCOSGKJO)// Convierto las lineas dentro de la lista a arcos para meterlos dentro de la lista de arcos.
+        foreach (GameObject linea1 in TotalARCOS)// Convierto las lineas dentro de la lista a arcos para meterlos dentro de la lista de arcos.
         {
             // With unit costs, a shortest path is the one with the fewest arcs.
             double cost = 1; // CONSERVATIVIDAD TAN SOLO IMPORTA LOS TERMINALES E INICIO
-            double CotaInferiorrr = linea1.GetComponent<Linea>().CotaInferior;
-            double Capacidadddd = linea1.GetComponent<Linea>().Capacidad;
-            double Flujooooo = linea1.GetComponent<Linea>().Flujo;
-            int Iniciooo = linea1.GetComponent<Linea>().NodoInicioNum;
-            int Finaλl = linea1.GetComponent<Linea>().NodoFinalNum;
+            double CotaInferior = linea1.GetComponent<Linea>().CotaInferior;
+            double Capacidad = linea1.GetComponent<Linea>().Capacidad;
+            double Flujo = linea1.GetComponent<Linea>().Flujo;
+            int Inicio = linea1.GetComponent<Linea>().NodoInicioNum;
+            int Final = linea1.GetComponent<Linea>().NodoFinalNum;
             int NumArc = linea1.GetComponent<Linea>().NumArco;
 
-            ConLineasPasadasAArcosTRANSPORTES.InsertarArco(new Arco(NumArc, Iniciooo, Finaλl, cost, CotaInferiorrr, Capacidadddd, Flujooooo));
+            ConLineasPasadasAArcosTRANSPORTES.InsertarArco(new Arco(NumArc, Inicio, Final, cost, CotaInferior, Capacidad, Flujo));
         }
 
         IniciarDantzigEncontrarCaminoCONSERVATIVIDAD(ConLineasPasadasAArcosTRANSPORTES, NodoInicial, NodoFinal);
@@ -742,44 +737,38 @@ public class CalcularFlujoFactible : MonoBehaviour
     /// </summary>
     public bool VerificarFlujoCostoMinimoRETOS()
     {
-        List<GameObject> TotalARCOSGKJO = MainInFlujoFactible.GetComponent<Main>().camera1.GetComponent<buttom>().ListaLineasRETOS;
+        List<GameObject> TotalARCOS = MainInFlujoFactible.GetComponent<Main>().camera1.GetComponent<buttom>().ListaLineasRETOS;
         // A new list is created here, because the arcs are appended and never cleared.
         ArcosMatConPyS = new ListaArcos();
         //Copio listalineasRETOS en el grafo
 
-        int p = NumeroNodos;
 
         EncontrarNodosFinalEInicial();
-        int pp = NumeroNodos;
 
-        foreach (GameObject linea1 in TotalARCOSGKJO)
+        foreach (GameObject linea1 in TotalARCOS)
         {
             double cost = linea1.GetComponent<Linea>().Costo;
-            double CotaInferiorrr = linea1.GetComponent<Linea>().CotaInferior;
-            double Capacidadddd = linea1.GetComponent<Linea>().Capacidad;
-            double Flujooooo = linea1.GetComponent<Linea>().Flujo;
-            int Iniciooo = linea1.GetComponent<Linea>().NodoInicioNum;
-            int Finaλl = linea1.GetComponent<Linea>().NodoFinalNum;
+            double CotaInferior = linea1.GetComponent<Linea>().CotaInferior;
+            double Capacidad = linea1.GetComponent<Linea>().Capacidad;
+            double Flujo = linea1.GetComponent<Linea>().Flujo;
+            int Inicio = linea1.GetComponent<Linea>().NodoInicioNum;
+            int Final = linea1.GetComponent<Linea>().NodoFinalNum;
             int NumArc = linea1.GetComponent<Linea>().NumArco;
 
-            ArcosMatConPyS.InsertarArco(new Arco(NumArc, Iniciooo, Finaλl, cost, CotaInferiorrr, Capacidadddd, Flujooooo));
+            ArcosMatConPyS.InsertarArco(new Arco(NumArc, Inicio, Final, cost, CotaInferior, Capacidad, Flujo));
         }
-        int ppp = NumeroNodos;
 
         RedFicticiaCostMinMOFIFICADA = new ListaArcos();
         RedFicticiaCOSTOMINIMO = new ListaArcos();
 
         LlenarListasdeArcos(RedFicticiaCOSTOMINIMO, ArcosMatConPyS);
-        int pppp = NumeroNodos;
 
         ArcoAbsorvente = new Arco();
         bool esto = false;
         //Fin copia listaLienasRetos en el grafo
-        int pppp2 = NumeroNodos;
             RedFicticiaCostMinMOFIFICADA = new ListaArcos();
             ModificarRedFicticiaCostoMin();
             ArcoAbsorvente = new Arco();
-        int pppp3 = NumeroNodos;
 
         esto = IniciarDantzigEncontrarCamino3(); //Hay un circuito absorbente si devuelve TRUE.
 
@@ -793,11 +782,11 @@ public class CalcularFlujoFactible : MonoBehaviour
     /// </summary>
     public bool VerificarFactibilidadRETOS()
     {
-        List<GameObject> TotalARCOSGKJO = MainInFlujoFactible.GetComponent<Main>().camera1.GetComponent<buttom>().ListaLineasRETOS;
+        List<GameObject> TotalARCOS = MainInFlujoFactible.GetComponent<Main>().camera1.GetComponent<buttom>().ListaLineasRETOS;
 
         bool FLujoFactible = true;
 
-        foreach (GameObject linea in TotalARCOSGKJO)
+        foreach (GameObject linea in TotalARCOS)
         {
             if (linea.GetComponent<Linea>().Flujo > linea.GetComponent<Linea>().Capacidad || linea.GetComponent<Linea>().Flujo < linea.GetComponent<Linea>().CotaInferior)
             {
@@ -818,20 +807,20 @@ public class CalcularFlujoFactible : MonoBehaviour
     {
         List<GameObject> TotalNODOSRETOS = MainInFlujoFactible.GetComponent<Main>().camera1.GetComponent<buttom>().ListaNodosRETOS;
 
-        int strexxx = 0;
+        int ContadorInicioYFinal = 0;
         foreach (GameObject nodo in TotalNODOSRETOS)
         {
             if (nodo.GetComponent<Nodo>().EsNodoFinal)
             {
-                strexxx++;
+                ContadorInicioYFinal++;
             }
             if (nodo.GetComponent<Nodo>().EsNodoInicial)
             {
-                strexxx++;
+                ContadorInicioYFinal++;
             }
         }
 
-        if (strexxx == 2)
+        if (ContadorInicioYFinal == 2)
         {
             return true;
         }
@@ -948,26 +937,26 @@ public class CalcularFlujoFactible : MonoBehaviour
             int Num = nodo.GetComponent<Nodo>().NodoNum;
 
             //Encontrar todos los arcos que entran al Nodo i
-            NodoArcos nodoAuxxxx = RedFicticiaConver.getCabeza();
+            NodoArcos nodoAux = RedFicticiaConver.getCabeza();
             double SumatoriaEntran = 0;
             double SumatoriaSalen = 0;
-            for (; nodoAuxxxx != null; nodoAuxxxx = nodoAuxxxx.getProx())
+            for (; nodoAux != null; nodoAux = nodoAux.getProx())
             {
-                if (nodoAuxxxx.getArc().getInicio() == Num) //Si el inicio del arco es el nodo
+                if (nodoAux.getArc().getInicio() == Num) //Si el inicio del arco es el nodo
                 {
-                    if (nodoAuxxxx.getArc().getInicio() != NodoFinal)
+                    if (nodoAux.getArc().getInicio() != NodoFinal)
                     {
-                        Salen.InsertarArco(nodoAuxxxx.getArc());
-                        SumatoriaSalen += nodoAuxxxx.getArc().getFlujo();
+                        Salen.InsertarArco(nodoAux.getArc());
+                        SumatoriaSalen += nodoAux.getArc().getFlujo();
                     }
 
                 }
-                else if (nodoAuxxxx.getArc().getTerminal() == Num) //Si el final del arco es el nodo
+                else if (nodoAux.getArc().getTerminal() == Num) //Si el final del arco es el nodo
                 {
-                    if (nodoAuxxxx.getArc().getTerminal() != NodoInicial)
+                    if (nodoAux.getArc().getTerminal() != NodoInicial)
                     {
-                        Entran.InsertarArco(nodoAuxxxx.getArc());
-                        SumatoriaEntran += nodoAuxxxx.getArc().getFlujo();
+                        Entran.InsertarArco(nodoAux.getArc());
+                        SumatoriaEntran += nodoAux.getArc().getFlujo();
                     }
 
                 }
@@ -1115,26 +1104,26 @@ public class CalcularFlujoFactible : MonoBehaviour
             int Num = nodo.GetComponent<Nodo>().NodoNum;
 
             //Encontrar todos los arcos que entran al Nodo i
-            NodoArcos nodoAuxxxx = RedFicticiaConver.getCabeza();
+            NodoArcos nodoAux = RedFicticiaConver.getCabeza();
             double SumatoriaEntran = 0;
             double SumatoriaSalen = 0;
-            for(; nodoAuxxxx != null; nodoAuxxxx = nodoAuxxxx.getProx())
+            for(; nodoAux != null; nodoAux = nodoAux.getProx())
             {
-                if (nodoAuxxxx.getArc().getInicio() == Num) //Si el inicio del arco es el nodo
+                if (nodoAux.getArc().getInicio() == Num) //Si el inicio del arco es el nodo
                 {
-                    if (nodoAuxxxx.getArc().getInicio() != NodoFinal)
+                    if (nodoAux.getArc().getInicio() != NodoFinal)
                     {
-                        Salen.InsertarArco(nodoAuxxxx.getArc());
-                        SumatoriaSalen += nodoAuxxxx.getArc().getFlujo();
+                        Salen.InsertarArco(nodoAux.getArc());
+                        SumatoriaSalen += nodoAux.getArc().getFlujo();
                     }
 
                 }
-                else   if (nodoAuxxxx.getArc().getTerminal() == Num) //Si el final del arco es el nodo
+                else   if (nodoAux.getArc().getTerminal() == Num) //Si el final del arco es el nodo
                 {
-                    if (nodoAuxxxx.getArc().getTerminal() != NodoInicial)
+                    if (nodoAux.getArc().getTerminal() != NodoInicial)
                     {
-                        Entran.InsertarArco(nodoAuxxxx.getArc());
-                        SumatoriaEntran += nodoAuxxxx.getArc().getFlujo();
+                        Entran.InsertarArco(nodoAux.getArc());
+                        SumatoriaEntran += nodoAux.getArc().getFlujo();
                     }
 
                 }
@@ -1165,21 +1154,21 @@ public class CalcularFlujoFactible : MonoBehaviour
             {
                 // The source (out-arcs only) and the sink (in-arcs only) take these branches. If
                 // several nodes match, the last one seen sets the value.
-                int SumativaSueÑo = 0;
+                int SumatoriaFlujo = 0;
                 for (NodoArcos aux = Salen.getCabeza(); aux != null; aux = aux.getProx())
                 {
-                    SumativaSueÑo += (int)aux.getArc().getFlujo();
+                    SumatoriaFlujo += (int)aux.getArc().getFlujo();
                 }
-                SumSalenNodoS = SumativaSueÑo;
+                SumSalenNodoS = SumatoriaFlujo;
             }
             else if (Entran.getCabeza() != null)
             {
-                int SumativaSueÑo = 0;
+                int SumatoriaFlujo = 0;
                 for (NodoArcos aux = Entran.getCabeza(); aux != null; aux = aux.getProx())
                 {
-                    SumativaSueÑo += (int)aux.getArc().getFlujo();
+                    SumatoriaFlujo += (int)aux.getArc().getFlujo();
                 }
-                SumEntranNodoP = SumativaSueÑo;
+                SumEntranNodoP = SumatoriaFlujo;
             }
 
         }
@@ -1249,8 +1238,8 @@ public class CalcularFlujoFactible : MonoBehaviour
 
         InicializarTodo();//Primer ajuste de datos.
 
-        bool bax = EncontrarNodosFinalEInicial();
-        if (bax == true)
+        bool HayInicioYFinal = EncontrarNodosFinalEInicial();
+        if (HayInicioYFinal == true)
         {
             GameObject ArcoRetornoencontrado = ButtomInFlujoFactible.GetComponent<buttom>().buscarArcoRetorno();
 
@@ -1267,10 +1256,9 @@ public class CalcularFlujoFactible : MonoBehaviour
             }
 
             LlevarListaArcos();// Llevar los datos
-            bool Vavara = verificarCapacidadesYcostasArcos();
-            if (Vavara)
+            bool CapacidadesYCotasValidas = verificarCapacidadesYcostasArcos();
+            if (CapacidadesYCotasValidas)
             {
-                int ANTESDEENCONTRAR = NumeroNodos;
                 AgregarListaAPaso(ArcosMatConPyS, "Inicio");
 
                 bool ConservativoSiONo = VerificarFlujoConservativo();
@@ -1366,13 +1354,13 @@ public class CalcularFlujoFactible : MonoBehaviour
     /// </summary>
     public void AgregarListaAPaso (ListaArcos Actual, string textoPaso)
     {
-        ListaArcos auxuiLL = new ListaArcos();
-        ListaPasos.Add(auxuiLL);
-        //At iteration create new list, auxuiLL.
-        for (NodoArcos ree = Actual.getCabeza(); ree != null; ree= ree.getProx())
+        ListaArcos CopiaPaso = new ListaArcos();
+        ListaPasos.Add(CopiaPaso);
+        //At iteration create new list, CopiaPaso.
+        for (NodoArcos aux = Actual.getCabeza(); aux != null; aux= aux.getProx())
         {
             // The copy keeps the ends, bounds, cost and flow, but not the arc number.
-            auxuiLL.insertarFinal(new Arco(ree.getArc().getInicio(), ree.getArc().getTerminal(), ree.getArc().getCapacidad(), ree.getArc().getCotaInferior(), ree.getArc().getCosto(), ree.getArc().getFlujo(), ree.getArc().getRFCMOriginalInicio(), ree.getArc().getRFCMOriginalFinal()));
+            CopiaPaso.insertarFinal(new Arco(aux.getArc().getInicio(), aux.getArc().getTerminal(), aux.getArc().getCapacidad(), aux.getArc().getCotaInferior(), aux.getArc().getCosto(), aux.getArc().getFlujo(), aux.getArc().getRFCMOriginalInicio(), aux.getArc().getRFCMOriginalFinal()));
         }
 
         GetComponent<Main>().PasosListTexts.Add(textoPaso);
@@ -2066,8 +2054,8 @@ public class CalcularFlujoFactible : MonoBehaviour
 
     public void VerLines()
     {
-        List<GameObject> Fonsy = ButtomInFlujoFactible.GetComponent<buttom>().lines;
-        foreach (GameObject li in Fonsy)
+        List<GameObject> Lineas = ButtomInFlujoFactible.GetComponent<buttom>().lines;
+        foreach (GameObject li in Lineas)
         {
             print("NumArco: " + li.GetComponent<Linea>().NumArco + " Inicio: " + li.GetComponent<Linea>().NodoInicioNum + " Final: " + li.GetComponent<Linea>().NodoFinalNum + " Costo: " + li.GetComponent<Linea>().Costo);
         }
@@ -2076,9 +2064,9 @@ public class CalcularFlujoFactible : MonoBehaviour
     public void IniciarDantzigEncontrarCamino2()
     {
         InicializarTodo();
-        bool bax = EncontrarNodosFinalEInicial();
+        bool HayInicioYFinal = EncontrarNodosFinalEInicial();
 
-        if (bax == true)
+        if (HayInicioYFinal == true)
         {
             ButtomInFlujoFactible.GetComponent<buttom>().CrearArcoRetorno(NodoInicial, NodoFinal);
             LlevarListaArcos();
@@ -2105,8 +2093,7 @@ public class CalcularFlujoFactible : MonoBehaviour
 
         int numNodos = NumeroNodos;
         llenarMatrizDistenciasInicial(numNodos, RedFicticiaCostMinMOFIFICADA);
-        bool ciclonoreconoU = ResolverDanzig();
-        return ciclonoreconoU;
+        return ResolverDanzig();
     }
 
     public bool IniciarDantzig(ListaArcos LArcos, int NumeroNodos1)
@@ -2505,34 +2492,34 @@ public class CalcularFlujoFactible : MonoBehaviour
         public int BuscarCostoArcoAntecesor(int NodoFinal)
         {
             NodoCostos Aux2 = cabeza;
-            int Landuh = 0;
+            int Costo = 0;
 
             while (Aux2 != null)
             {
                 if (Aux2.getE().getTerminal() == NodoFinal && Aux2.getE().getTerminal() != 0)
                 {
-                    Landuh = Aux2.getCosto();
+                    Costo = Aux2.getCosto();
                 }
                 Aux2 = Aux2.getProx();
             }
-            return Landuh;
+            return Costo;
         }
 
         public int BuscarCostoArco(Arco arc)
         {
             NodoCostos Aux2 = cabeza;
-            int Landuh = 0;
+            int Costo = 0;
 
             while (Aux2 != null)
             {
                 if (Aux2.getE().getInicio() == arc.getInicio() && Aux2.getE().getTerminal() == arc.getTerminal())
                 {
-                    Landuh = Aux2.getCosto();
+                    Costo = Aux2.getCosto();
                 }
                 Aux2 = Aux2.getProx();
             }
 
-            return Landuh;
+            return Costo;
         }
 
     }
@@ -2736,7 +2723,7 @@ public class CalcularFlujoFactible : MonoBehaviour
         /// </summary>
         public Arco BuscarAntecesor(NodoFlujo antecedido, ListaCostos Costos)
         {
-            Arco AntecesoouUu = null;
+            Arco ArcoAntecesor = null;
             int CostoMINS = 10000;
             NodoAntecesores AUXlista = cabeza;
             while (AUXlista != null)
@@ -2744,12 +2731,12 @@ public class CalcularFlujoFactible : MonoBehaviour
 
                 if (AUXlista.getAntecedido().getNumeroNodo() == antecedido.getNumeroNodo() && Costos.BuscarCostoArco(AUXlista.getAntecesor()) < CostoMINS)
                 {
-                    AntecesoouUu = AUXlista.getAntecesor();
+                    ArcoAntecesor = AUXlista.getAntecesor();
                     CostoMINS = Costos.BuscarCostoArco(AUXlista.getAntecesor());
                 }
                 AUXlista = AUXlista.getProx();
             }
-            return AntecesoouUu;
+            return ArcoAntecesor;
         }
 
         public void insertarFinal(NodoAntecesores nuevoN)
