@@ -112,17 +112,17 @@ public class buttom : MonoBehaviour
             LinesListVariable = ListaLineasRETOS;
         }
 
-        foreach (GameObject currentScoreEntry in LinesListVariable)
+        foreach (GameObject linea in LinesListVariable)
         {
-          if(currentScoreEntry.GetComponent<Linea>().NodoFinalNum == NumeroNodo ||
-             currentScoreEntry.GetComponent<Linea>().NodoInicioNum == NumeroNodo )
+          if(linea.GetComponent<Linea>().NodoFinalNum == NumeroNodo ||
+             linea.GetComponent<Linea>().NodoInicioNum == NumeroNodo )
            {
             // Ordena solo por arcos que contienen ese nodo como inicial o final
-            tempList.Insert(0, currentScoreEntry);
+            tempList.Insert(0, linea);
            }
            else
            {
-            tempList.Insert(tempList.Count, currentScoreEntry);
+            tempList.Insert(tempList.Count, linea);
            }
            
         }
@@ -193,18 +193,18 @@ public class buttom : MonoBehaviour
         ArcoReincorporado.GetComponent<Linea>().tagCod = "Linea " + nume;
         ArcoReincorporado.GetComponent<Linea>().NumArco = nume;
 
-        Vector3 posiniJJ = ArcoReincorporado.GetComponent<Linea>().NodoInicio.transform.position;
-        Vector3 posFinalJJ = ArcoReincorporado.GetComponent<Linea>().NodoFinal.transform.position;
+        Vector3 posInicial = ArcoReincorporado.GetComponent<Linea>().NodoInicio.transform.position;
+        Vector3 posFinal = ArcoReincorporado.GetComponent<Linea>().NodoFinal.transform.position;
 
-        ArcoReincorporado.GetComponent<Linea>().PosPuntoFinal = posFinalJJ;
-        ArcoReincorporado.GetComponent<Linea>().PosPuntoInicial = posiniJJ;
+        ArcoReincorporado.GetComponent<Linea>().PosPuntoFinal = posFinal;
+        ArcoReincorporado.GetComponent<Linea>().PosPuntoInicial = posInicial;
 
         ArcoReincorporado.GetComponent<Linea>().NodoFinalNum = ArcoReincorporado.GetComponent<Linea>().NodoFinal.GetComponent<Nodo>().NodoNum;
         ArcoReincorporado.GetComponent<Linea>().NodoInicioNum = ArcoReincorporado.GetComponent<Linea>().NodoInicio.GetComponent<Nodo>().NodoNum;
 
 
-        ArcoReincorporado.GetComponent<LineRenderer>().SetPosition( 0, new Vector3( posiniJJ.x, posiniJJ.y, -2) );
-        ArcoReincorporado.GetComponent<LineRenderer>().SetPosition( 1, new Vector3( posFinalJJ.x, posFinalJJ.y, -2) );
+        ArcoReincorporado.GetComponent<LineRenderer>().SetPosition( 0, new Vector3( posInicial.x, posInicial.y, -2) );
+        ArcoReincorporado.GetComponent<LineRenderer>().SetPosition( 1, new Vector3( posFinal.x, posFinal.y, -2) );
 
         // Always goes to the flow list, whatever mode is active.
         lines.Add(ArcoReincorporado);
@@ -455,11 +455,9 @@ public class buttom : MonoBehaviour
             // Numbers at or below the removed one keep their value, so the order of the nodes in
             // the list does not matter.
             if (NumeroActual > NumeroNodo) {
-                string NombreAux = nod.GetComponent<Nodo>().tagCod;
                 // The label text is rewritten by string replacement of the old number, so tagCod
                 // is expected to contain it, as in "Nodo 3".
                 nod.GetComponent<Nodo>().tagCod = nod.GetComponent<Nodo>().tagCod.Replace("" + NumeroActual, "" + (NumeroActual-1) );
-                string NombreNew = nod.GetComponent<Nodo>().tagCod;
 
                 nod.GetComponent<Nodo>().NodoNum = NumeroActual - 1;
                 foreach (Transform child in nod.transform)
@@ -1468,10 +1466,6 @@ public class buttom : MonoBehaviour
             && EstaDentroDelNodo2 && ( !Nodo1Encontrado.GetComponent<Nodo>().tagCod.Equals(Nodo2Encontrado.GetComponent<Nodo>().tagCod) ) )
         {
 
-         // These saved values are not read later in this method.
-         int pNumeroArcoMem = goLines.GetComponent<Linea>().NumArco;
-         int pNodoFinalMem = goLines.GetComponent<Linea>().NodoFinalNum;
-         int pNodoInicioMem = goLines.GetComponent<Linea>().NodoInicioNum;
 
                 // Posiciona la linea entre los nodos
                 lineRenderer.SetPosition(1, new Vector3(Nodo2Encontrado.transform.position.x, Nodo2Encontrado.transform.position.y, -2));
@@ -1573,8 +1567,7 @@ public class buttom : MonoBehaviour
 
                 // Si es el tipo de calculadora Agente Viajero debe crear arcos autimaticamente 2 direcciones a ambos nodos existentes
                 if ( MainInButtom.GetComponent<Main>().CaluladoraOpcionSeleccionada == 3 ){
-                    GameObject go2 = go.gameObject;
-                    CrearArcosDobleDireccionEntreNodoCreadoYNodosExistentesAGENTE_VIAJERO( go2 );
+                    CrearArcosDobleDireccionEntreNodoCreadoYNodosExistentesAGENTE_VIAJERO( go );
 
                 }
             }
