@@ -75,9 +75,6 @@ public class Linea : MonoBehaviour {
 	void OnGUI(){
 		if(EstaAdentro == true){
 			if(Event.current.button == 0 && Event.current.clickCount == 2){
-				int NumArcoLocal = this.gameObject.GetComponent<Linea>().NumArco;
-				int NodoFinal = this.gameObject.GetComponent<Linea>().NodoFinalNum;
-				int NodoInicio = this.gameObject.GetComponent<Linea>().NodoInicioNum;
 				// The arc is moved to the origin and taken out of the scroll list and out of its
 				// mode's list, which gets it back when the new end is chosen, before
 				// IniciarBusquedaNodo2CambiarArco receives it for redirection.
@@ -89,9 +86,6 @@ public class Linea : MonoBehaviour {
 				botones.ListaLineasAgenteVIAJERO.Remove(this.gameObject);
 				botones.ListaLineasRETOS.Remove(this.gameObject);
 				MainInLinea.GetComponent<Main> ().camera1.GetComponent <buttom>().IniciarBusquedaNodo2CambiarArco(this.gameObject);
-				NumArcoLocal = this.gameObject.GetComponent<Linea>().NumArco;
-				NodoFinal = this.gameObject.GetComponent<Linea>().NodoFinalNum;
-				NodoInicio = this.gameObject.GetComponent<Linea>().NodoInicioNum;
 				this.EstaAdentro = false;
 			}
 		}

@@ -11,7 +11,7 @@ public class Nodo : MonoBehaviour
     public bool EsNodoFinal = false;
     public bool EsNodoInicial = false;
     public Vector3 PosBorrado;
-    private bool QuiereMoverlo2;
+    private bool QuiereMoverlo;
     public GameObject MainInNodo;
     public string tagCod;
     public int NodoNum;
@@ -103,15 +103,15 @@ public class Nodo : MonoBehaviour
 
     private void OnGUI()
     {
-        // A double left-click starts dragging. QuiereMoverlo2 keeps the drag going once the
+        // A double left-click starts dragging. QuiereMoverlo keeps the drag going once the
         // pointer leaves the node, until the button is released.
-        if ((EstaAdentro || QuiereMoverlo2))
+        if ((EstaAdentro || QuiereMoverlo))
         {
             if(Event.current.button == 0)
             { 
-            if (Event.current.clickCount == 2 || QuiereMoverlo2)
+            if (Event.current.clickCount == 2 || QuiereMoverlo)
             {
-                QuiereMoverlo2 = true;
+                QuiereMoverlo = true;
                 Vector3 miPoss = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -3));
                 // z is held at -3 so the node stays on a fixed plane while it moves.
                 miPoss.Set(miPoss.x, miPoss.y, -3);
@@ -120,7 +120,7 @@ public class Nodo : MonoBehaviour
                 MainInNodo.GetComponent<Main>().ActualizarPosArcosConMovimientoDeNodos();
                 if (Input.GetButtonUp("Fire1"))
                 {
-                    QuiereMoverlo2 = false;
+                    QuiereMoverlo = false;
                     MainInNodo.GetComponent<Main>().camera1.GetComponent<buttom>().OrdenarListaLineasPorNumeroNodo(gameObject.GetComponent<Nodo>().NodoNum);
                 }
             }

@@ -89,7 +89,6 @@ public class RetosCode : MonoBehaviour
         }
         puntajeText.text = "Puntaje: " + PuntajeInt;
 
-        int Level = PlayerPrefs.GetInt("Level");
         NumeroProblemaActual = Nivel;
 
         // Each badge is shown once its counter passes the value at which OtorgarInsignia announces
