@@ -586,7 +586,7 @@ public class CalcularFlujoFactible : MonoBehaviour
         // It works on a copy, so the main list changes only in the final copy-back below.
         LlenarListasdeArcos(RedFicticiaCOSTOMINIMO, ArcosMatConPyS);
         ArcoAbsorvente = new Arco();
-        bool esto = false;
+        bool HayCircuitoAbsorvente = false;
 
         int M = 0;
         do
@@ -596,8 +596,8 @@ public class CalcularFlujoFactible : MonoBehaviour
             RedFicticiaCostMinMOFIFICADA = new ListaArcos();
             ModificarRedFicticiaCostoMin();
             ArcoAbsorvente = new Arco();
-            esto = IniciarDantzigEncontrarCamino3(); //Hay un circuito absorbente si devuelve TRUE.
-            if (esto) //Si esta marcada la existencia de un circuito absorvente entonces:
+            HayCircuitoAbsorvente = IniciarDantzigEncontrarCamino3(); //Hay un circuito absorbente si devuelve TRUE.
+            if (HayCircuitoAbsorvente) //Si esta marcada la existencia de un circuito absorvente entonces:
             {
                 // The cycle is rebuilt as the path from inicio to terminal plus the path back,
                 // both found in the residual network.
@@ -654,7 +654,7 @@ public class CalcularFlujoFactible : MonoBehaviour
             CostoTotal = CalcularCostoTotal(RedFicticiaCOSTOMINIMO);
             GetComponent<Main>().CostoTotalText.text = "Costo Total = " + CostoTotal;
 
-        } while (esto); //Mientras iban encontrando caminos se estaria en este bucle
+        } while (HayCircuitoAbsorvente); //Mientras iban encontrando caminos se estaria en este bucle
         // Runs once the loop ends: the copy's flows replace the flows in the main list.
         for (NodoArcos copyNodo = RedFicticiaCOSTOMINIMO.getCabeza(); copyNodo != null; copyNodo = copyNodo.getProx())
         {
@@ -764,15 +764,15 @@ public class CalcularFlujoFactible : MonoBehaviour
         LlenarListasdeArcos(RedFicticiaCOSTOMINIMO, ArcosMatConPyS);
 
         ArcoAbsorvente = new Arco();
-        bool esto = false;
+        bool HayCircuitoAbsorvente = false;
         //Fin copia listaLienasRetos en el grafo
             RedFicticiaCostMinMOFIFICADA = new ListaArcos();
             ModificarRedFicticiaCostoMin();
             ArcoAbsorvente = new Arco();
 
-        esto = IniciarDantzigEncontrarCamino3(); //Hay un circuito absorbente si devuelve TRUE.
+        HayCircuitoAbsorvente = IniciarDantzigEncontrarCamino3(); //Hay un circuito absorbente si devuelve TRUE.
 
-        return !esto;
+        return !HayCircuitoAbsorvente;
 
     }
 
