@@ -85,7 +85,7 @@ public class Linea : MonoBehaviour {
 				botones.ListaLineasTRANSPORTE.Remove(this.gameObject);
 				botones.ListaLineasAgenteVIAJERO.Remove(this.gameObject);
 				botones.ListaLineasRETOS.Remove(this.gameObject);
-				MainInLinea.GetComponent<Main> ().camera1.GetComponent <buttom>().IniciarBusquedaNodo2CambiarArco(this.gameObject);
+				botones.IniciarBusquedaNodo2CambiarArco(this.gameObject);
 				this.EstaAdentro = false;
 			}
 		}

@@ -1466,7 +1466,6 @@ public class buttom : MonoBehaviour
             && EstaDentroDelNodo2 && ( !Nodo1Encontrado.GetComponent<Nodo>().tagCod.Equals(Nodo2Encontrado.GetComponent<Nodo>().tagCod) ) )
         {
 
-
                 // Posiciona la linea entre los nodos
                 lineRenderer.SetPosition(1, new Vector3(Nodo2Encontrado.transform.position.x, Nodo2Encontrado.transform.position.y, -2));
 
